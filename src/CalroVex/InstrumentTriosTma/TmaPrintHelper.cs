@@ -10,7 +10,7 @@ namespace CalroVex.InstrumentTriosTma
     /// Builds plain-text sample details for printing and preview. Only a ResultsFile document is
     /// supported; for any other document _file stays null, and the text methods dereference it.
     /// </summary>
-    public  class QTmaPrintHelper : IPrintSampleText
+    public  class TmaPrintHelper : MercuryPrintHelper
     {
 
         ResultsFile _file;
@@ -19,7 +19,7 @@ namespace CalroVex.InstrumentTriosTma
         /// TMA Print Helper
         /// </summary>                
 
-        public QTmaPrintHelper(IAppDoc appDoc)
+        public TmaPrintHelper(IAppDoc appDoc)
         {
            
                 if (appDoc is IResults _v)
@@ -33,7 +33,7 @@ namespace CalroVex.InstrumentTriosTma
         /// <summary>
         /// Shows the page setup for printing the test
         /// </summary>
-        public void TestPageSetup()
+        public override void TestPageSetup()
         {
             // The printer is disposed after each use, so every call creates a fresh one.
             using (TaListPrinter lp = new TaListPrinter())
@@ -47,7 +47,7 @@ namespace CalroVex.InstrumentTriosTma
         /// <param name="showPrintDialog">True to prompt user with the print 
         /// dialog, false otherwise</param>
 
-        public void PrintTest(bool showPrintDialog)
+        public override void PrintTest(bool showPrintDialog)
         {
             using (TaListPrinter lp = new TaListPrinter())
             {
@@ -59,7 +59,7 @@ namespace CalroVex.InstrumentTriosTma
         /// <summary>
         /// Shows the test print out.
         /// </summary>
-        public void PreviewTest()
+        public override void PreviewTest()
         {
             using (TaListPrinter lp = new TaListPrinter())
             {
@@ -97,9 +97,14 @@ namespace CalroVex.InstrumentTriosTma
             sb.AppendLine($"{Resources.FilePath} : {_file.Name}");
             return sb.ToString();
         }
-        public string GetSampleText()
+        public override string GetSampleText()
         {
             return RetrieveSampleText();
+        }
+
+        public override bool GetCurrentTest()
+        {
+            return _file != null;
         }
        
     }

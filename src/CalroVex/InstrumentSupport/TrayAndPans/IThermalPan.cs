@@ -1,0 +1,7 @@
+namespace CalroVex.InstrumentSupport.TrayAndPans
+{
+    /// <summary>A sample pan.</summary>
+    public interface IThermalPan
+    {
+    }
+}

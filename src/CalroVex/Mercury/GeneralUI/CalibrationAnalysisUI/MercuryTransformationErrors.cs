@@ -1,0 +1,14 @@
+namespace CalroVex.Mercury.GeneralUI.CalibrationAnalysisUI
+{
+    /// <summary>
+    /// Why a calibration cannot be applied.
+    /// </summary>
+    public enum MercuryTransformationErrors
+    {
+        None,
+        NotConnected,
+        NoData,
+        NoCalRun,
+        BadAnalysis
+    }
+}

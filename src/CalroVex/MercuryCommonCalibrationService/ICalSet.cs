@@ -1,0 +1,7 @@
+namespace CalroVex.MercuryCommonCalibrationService
+{
+    /// <summary>A set of calibrations.</summary>
+    public interface ICalSet
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalroVex.TmaTestService
+{
+    /// <summary>A TMA test.</summary>
+    public interface ITmaTest
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the commercial Divelements SandRibbon library (no registry serves it): a small
+// WinForms replacement with only the types and members the TMA ribbon uses.
+namespace Divelements.SandRibbon
+{
+    /// <summary>
+    /// A menu of items in a popup.
+    /// </summary>
+    public class Menu : WidgetBase
+    {
+
+    }
+}
