@@ -9,7 +9,7 @@ namespace Divelements.SandRibbon
     /// </summary>
     public class Ribbon : TabControl
     {
-        readonly ToolTip _toolTip = new ToolTip();
+        readonly ToolTip _toolTip = new ToolTip { ShowAlways = true };
 
         public Ribbon()
         {

@@ -22,9 +22,11 @@ namespace Divelements.SandRibbon
             {
                 if (!chunk.Visible)
                     continue;
-                var box = new GroupBox { Text = chunk.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-                var items = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
+                var box = new GroupBox { Text = chunk.Text };
+                var items = new FlowLayoutPanel { Location = new Point(4, 16), AutoSize = true, WrapContents = false };
                 AddItems(items, chunk.Items, toolTip);
+                Size size = items.GetPreferredSize(Size.Empty);
+                box.Size = new Size(size.Width + 8, size.Height + 20);
                 box.Controls.Add(items);
                 SetToolTip(toolTip, box, chunk);
                 chunks.Controls.Add(box);
