@@ -30,7 +30,7 @@ namespace CalroVex.InstrumentTriosTma
             InstrumentUI = instrumentUI;
             _type = access.type;
             string userFile = UserStandardsFile;
-            _standards = ReadStandards(File.Exists(userFile) ? userFile : Path.Combine(Path.GetDirectoryName(typeof(TriosTmaInstrument).Assembly.Location), StandardsFileName));
+            _standards = ReadStandards(File.Exists(userFile) ? userFile : Path.Combine(Path.GetDirectoryName(new Uri(typeof(TriosTmaInstrument).Assembly.CodeBase).LocalPath), StandardsFileName));
         }
 
         public InstrumentTmaUI InstrumentUI { get; }

@@ -17,7 +17,7 @@ namespace CalroVex.RibbonSupport
         /// </summary>
         public string ConstructToolTipFullPathFileName(string prefix)
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(ToolTipLocalization).Assembly.Location), prefix + ".xml");
+            return Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(ToolTipLocalization).Assembly.CodeBase).LocalPath), prefix + ".xml");
         }
 
         public void SetToolTips(Control form, string fileName)
