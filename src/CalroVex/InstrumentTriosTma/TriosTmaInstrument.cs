@@ -70,8 +70,9 @@ namespace CalroVex.InstrumentTriosTma
                     element.Add(new XElement("Point", new XAttribute("Temperature", point.Key), new XAttribute("Cte", point.Value)));
                 root.Add(element);
             }
-            Directory.CreateDirectory(Path.GetDirectoryName(UserStandardsFile));
-            new XDocument(root).Save(UserStandardsFile);
+            string userFile = UserStandardsFile;
+            Directory.CreateDirectory(Path.GetDirectoryName(userFile));
+            new XDocument(root).Save(userFile);
         }
 
         static List<MercuryCTEStandard> ReadStandards(string fileName)
