@@ -92,6 +92,8 @@ namespace CalroVex.Mercury.TmaUI.Options
 
         private void setDirty()
         {
+            if (Parent?.Parent is MainStandardsPanelCte panel)
+                panel.Dirty = true;
         }
 
         private void CheckEmpty()

@@ -145,6 +145,7 @@ namespace TmaUI.Tests
                 string text = new CTECalViewModel(Document(app, out TmaCTECalData summary, 0.5)).PrintString;
                 foreach (string field in new[] { "CTE cal", "Aluminium rods", "TMA-0042", "5 °C/min", "Purge gas 2" })
                     Assert.Contains(field, text);
+                Assert.DoesNotContain("<", text);
             }
         }
     }

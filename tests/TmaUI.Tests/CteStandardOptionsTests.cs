@@ -38,8 +38,10 @@ namespace TmaUI.Tests
 
             public void EditCell(int column, int row, string text)
             {
-                Grid[column, row].Value = text;
-                Controls.Call(Controls.Find<CteTableGrid>(Panel, "cpGrid"), "onCellEndEdit", Grid, new DataGridViewCellEventArgs(column, row));
+                Grid.CurrentCell = Grid[column, row];
+                Grid.BeginEdit(false);
+                Grid.EditingControl.Text = text;
+                Grid.EndEdit();
             }
 
             public string[] Rows => Grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value + ":" + row.Cells[1].Value).ToArray();
@@ -54,6 +56,24 @@ namespace TmaUI.Tests
         static List<CalroVex.InstrumentSupport.MercuryCTEStandard> ReadBack()
         {
             return new TriosTmaInstrument(new InstrumentTmaUI(), new INST_ACCESS { type = "TMA450", offline = true }).CTEStandardList;
+        }
+
+        [Fact]
+        public void ACellEditAloneOfAHeldStandardIsSaved()
+        {
+            using (var app = new TestApp())
+            {
+                Directory.CreateDirectory(app.Folder);
+                File.WriteAllText(Path.Combine(app.Folder, "TmaCteStandards.xml"), "<CteStandards><Standard Name=\"Mine\" Type=\"CTE\" ReadOnly=\"false\" LowTempLimit=\"0\" HighTempLimit=\"200\" Analysis=\"1\" " +
+                    "LowerAnalysisLimit=\"50\" UpperAnalysisLimit=\"150\" SingleAnalysisPoint=\"100\"><Point Temperature=\"20\" Cte=\"1\" /><Point Temperature=\"120\" Cte=\"2\" /></Standard></CteStandards>");
+                using (var page = new ShownPage(app))
+                {
+                    page.EditCell(1, 0, "7");
+                    Assert.Equal(new[] { "20:7", "120:2" }, page.Rows);
+                    Assert.True(((IOptionsPanel)page.Panel).SaveDataChanges(true));
+                }
+                Assert.Equal(7f, ReadBack()[0].TemperatureCteDict[20]);
+            }
         }
 
         [Fact]

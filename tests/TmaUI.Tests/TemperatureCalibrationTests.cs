@@ -38,7 +38,7 @@ namespace TmaUI.Tests
                 new TMATempCalAnalysis(tin, Guid.NewGuid()) { TempMeasured = 230.9f }
             }) { Name = "Temperature cal", Description = "Indium and tin", InstrumentSerial = "TMA-0042", HeatingRate = 5 };
             file.CalibrationSummaries.Add(summary);
-            return new TestDoc(file, app.Connect("Q800TMA"));
+            return new TestDoc(file, app.Connect("TMA450"));
         }
 
         [Fact]

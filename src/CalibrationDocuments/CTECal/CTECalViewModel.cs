@@ -195,7 +195,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
         public override string PrintString => Resources.TemperatureCalTemplate.Replace("<NAME>", CTECalSummary.Name).Replace("<DESC>", CTECalSummary.Description)
                 .Replace("<SERIAL>", CTECalSummary.InstrumentSerial)
                 .Replace("<HRATE>", CTECalSummary.HeatingRate.ToString(CultureInfo.CurrentCulture) + " " + Resources.StringDegreeCperMin)
-                .Replace("<PGAS>", LocalizedEnums.GasSourceTypeToUserString(CTECalSummary.GasType));
+                .Replace("<PGAS>", LocalizedEnums.GasSourceTypeToUserString(CTECalSummary.GasType)).Replace("<TABLE>", "");
 
         public bool HasCTECal { 
             get => _hasCTECal;

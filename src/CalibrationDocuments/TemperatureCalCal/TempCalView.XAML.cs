@@ -45,10 +45,8 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
                 }
                 else
                 {
-                    // When online, the service is set only for a Q800TMA instrument type. For any
-                    // other type it stays null, and UpdateAverage and OnCalibrationAnalysisChng
-                    // dereference it without a check.
-                    if (instrument.InstrumentType == CommonComponents.ResultsHandler.InstrumentGeneral.InstrumentType.Q800TMA)
+                    // When online, the service is taken from the connected TRIOS TMA.
+                    if (instrument.InstrumentType == CommonComponents.ResultsHandler.InstrumentGeneral.InstrumentType.TRIOS_TMA)
                     {
                         if (instrument is General.TriosMercuryCommonInstrument _triositem)
                             InstrumentService = _triositem.TheMercuryInstrument as InstrumentMercuryTma.MercuryTmaInstrument;

@@ -21,14 +21,12 @@ namespace CalroVex.InstrumentTriosTma
     public class TriosTmaInstrument : TriosMercuryCommonInstrument
     {
         const string StandardsFileName = "TmaCteStandards.xml";
-        readonly string _type;
         List<MercuryCTEStandard> _standards;
 
         public TriosTmaInstrument(InstrumentTmaUI instrumentUI, INST_ACCESS access)
             : base(access, new MercuryTmaInstrument(access.type.ToUpperInvariant()))
         {
             InstrumentUI = instrumentUI;
-            _type = access.type;
             string userFile = UserStandardsFile;
             _standards = ReadStandards(File.Exists(userFile) ? userFile : Path.Combine(Path.GetDirectoryName(new Uri(typeof(TriosTmaInstrument).Assembly.CodeBase).LocalPath), StandardsFileName));
         }
@@ -36,9 +34,9 @@ namespace CalroVex.InstrumentTriosTma
         public InstrumentTmaUI InstrumentUI { get; }
 
         /// <summary>
-        /// A Q-series model name gives its own type; the Mercury names give TRIOS_TMA.
+        /// Every model name the factory accepts is the TRIOS TMA.
         /// </summary>
-        public override InstrumentType InstrumentType => Enum.TryParse(_type, true, out InstrumentType type) ? type : InstrumentType.TRIOS_TMA;
+        public override InstrumentType InstrumentType => InstrumentType.TRIOS_TMA;
 
         /// <summary>
         /// A copy of the standards, so edits reach the instrument only when the list is set back.
