@@ -48,6 +48,7 @@ namespace CalroVex.Mercury.TmaUI
             menuItem1.Activate += handler;
             menuItem2.Activate += handler;
             menuItem3.Activate += handler;
+            button4.Activate += handler;
             button1.Activate += handler;
             zeroButton.Activate += handler;
             button3.Activate += handler;

@@ -130,7 +130,7 @@ namespace CalroVex.Mercury.TmaUI.Options
                 // Several selected cells in one row give the same temperature more than once.
                 for (int i = 0; i < cells.Count; i++)
                 {
-                    var rowTemp = float.Parse((string)standardsGrid[iTemp, cells[i].RowIndex].Value);
+                    var rowTemp = Standard.TemperatureCteDict.Keys.ElementAt(cells[i].RowIndex);
 
                     delTemps.Add(rowTemp);
                 }
@@ -182,7 +182,7 @@ namespace CalroVex.Mercury.TmaUI.Options
         {
             Trace.WriteLine("onRowDelete: " + e.Row.Index);
             // UserDeletingRow fires before the row is removed, so its cell text is still readable.
-            var rowTemp = float.Parse((string)e.Row.Cells[iTemp].Value);
+            var rowTemp = Standard.TemperatureCteDict.Keys.ElementAt(e.Row.Index);
             Standard.TemperatureCteDict.Remove(rowTemp);
             setDirty();
         }
@@ -201,9 +201,9 @@ namespace CalroVex.Mercury.TmaUI.Options
                 if (cIndex == iCte)
                 {
                     // update the Cte
-                    var Temp = float.Parse((string)standardsGrid[iTemp, e.RowIndex].Value);
-                    // The row's key is found by parsing its temperature text. The indexer
-                    // overwrites that entry's value.
+                    var Temp = Standard.TemperatureCteDict.Keys.ElementAt(e.RowIndex);
+                    // The row's key is the dictionary key at its position, not its rounded text.
+                    // The indexer overwrites that entry's value.
                     Standard.TemperatureCteDict[Temp] = val;
                 }
                 else if (cIndex == iTemp)
@@ -255,10 +255,11 @@ namespace CalroVex.Mercury.TmaUI.Options
 
         private void onMenuDeleteRows(object sender, EventArgs e)
         {
+            var temps = Standard.TemperatureCteDict.Keys.ToList();
             foreach (DataGridViewRow row in standardsGrid.SelectedRows)
             {
                 Trace.WriteLine("  ***** Delete row " + row.Index);
-                Standard.TemperatureCteDict.Remove(float.Parse((string)standardsGrid[iTemp, row.Index].Value));
+                Standard.TemperatureCteDict.Remove(temps[row.Index]);
             }
             Standard.Sort();
             fill();

@@ -234,8 +234,11 @@ namespace CalroVex.Mercury.TmaUI.Options
                     HideShowAnalysisTextBoxes(activeCpi.AnalysisSelection);
                 }
                 // This assignment raises defaultAnalysisCombo_SelectedIndexChanged, which writes
-                // the same selection back to the standard and sets Dirty.
+                // the same selection back to the standard and sets Dirty; the flag is put back, so
+                // viewing a standard is no edit.
+                var oldDirty = mainPanel.Dirty;
                 defaultAnalysisCombo.SelectedItem = analysisTypes.FirstOrDefault(x => x.Key == standard.AnalysisSelection); 
+                mainPanel.Dirty = oldDirty;
             }
             else
             {
@@ -382,12 +385,10 @@ namespace CalroVex.Mercury.TmaUI.Options
         }
         private bool fromMatrix(MercuryCTEStandard standard, TAMatrix m)
         {
-            // Returns false and leaves the table untouched for read-only standards or for a matrix
-            // without exactly two columns.
-            if (!standard.ReadOnly && m.ColumnCount == 2)
+            // Returns false and leaves the table untouched for read-only standards, for a matrix
+            // without exactly two columns, or for one that repeats a temperature.
+            if (!standard.ReadOnly && m.ColumnCount == 2 && Enumerable.Range(0, m.RowCount).Select(i => (float)m[i, 0]).Distinct().Count() == m.RowCount)
             {
-                // The old table is cleared before any row is read, so a repeated temperature in
-                // the matrix makes Add throw with the table already partly rebuilt.
                 standard.TemperatureCteDict.Clear();
                 var rowCount = m.RowCount;
                 for (int i = 0; i < rowCount; i++)

@@ -350,8 +350,9 @@ namespace CalroVex.Mercury.TmaUI.Options
             
             // Formats with three decimals in the current culture, so 0.3 shows as "0.300".
             // poissonsTB_TextChanged is already attached in InitializeComponent, so this
-            // assignment sets _poissonModified.
+            // assignment sets _poissonModified; it is cleared, so loading is no edit.
             poissonsTB.Text = _cortex.PoissonRatio.ToString("n3");
+            _poissonModified = false;
         }
 
         #region IOptionPanel interface
@@ -418,7 +419,7 @@ namespace CalroVex.Mercury.TmaUI.Options
                 // Saved as the combo index, which InitializePane casts back to
                 // DimensionChangeOffsetEnum.
                 MainApp.App.Prefs.SetUserSetting("DimensionChangeOffset", offsetCombo.SelectedIndex);
-                _notificationService.LogDebugMessage("Options Changed: Set initial length offset to: " + offsetCombo.SelectedValue, false);
+                _notificationService.LogDebugMessage("Options Changed: Set initial length offset to: " + offsetCombo.SelectedItem, false);
             }
 
             // Always reports success, whatever values were written or skipped.

@@ -160,9 +160,12 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                     TMACmdGetProcedureAction getProcedureAction = new TMACmdGetProcedureAction();
                     MercuryGetRecord item = Results.Records.OfType<MercuryGetRecord>()
                         .FirstOrDefault(x => x.Substatus == 100663297u);
-                    // Protocol version 0 is passed here instead of the file's protocol version.
-                    getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4),0, out Exception ex);
-                    if (ex == null)
+                    // Protocol version 0 is passed here instead of the file's protocol version. A
+                    // file without the record is logged as a failed read.
+                    Exception ex = null;
+                    if (item != null)
+                        getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4),0, out ex);
+                    if (item != null && ex == null)
                     {
                         TMASetupSectionData tmaProcData = getProcedureAction.SetupSection as TMASetupSectionData;
                         // The first fallback reads all three sizes at once. The size 2 and size 3
@@ -194,8 +197,10 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                     TMACmdGetProcedureAction getProcedureAction = new TMACmdGetProcedureAction();
                     MercuryGetRecord item = Results.Records.OfType<MercuryGetRecord>()
                         .FirstOrDefault(x => x.Substatus == 100663297u);
-                    getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4), 0, out Exception ex);
-                    if (ex == null)
+                    Exception ex = null;
+                    if (item != null)
+                        getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4), 0, out ex);
+                    if (item != null && ex == null)
                     {
                         TMASetupSectionData tmaProcData = getProcedureAction.SetupSection as TMASetupSectionData;
                         _originalSize2 = tmaProcData.SampleSizeParam2;
@@ -221,8 +226,10 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                     TMACmdGetProcedureAction getProcedureAction = new TMACmdGetProcedureAction();
                     MercuryGetRecord item = Results.Records.OfType<MercuryGetRecord>()
                         .FirstOrDefault(x => x.Substatus == 100663297u);
-                    getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4), 0, out Exception ex);
-                    if (ex == null)
+                    Exception ex = null;
+                    if (item != null)
+                        getProcedureAction.FromBinary(item.Data.GetRange(4, item.Data.Count() - 4), 0, out ex);
+                    if (item != null && ex == null)
                     {
                         TMASetupSectionData tmaProcData = getProcedureAction.SetupSection as TMASetupSectionData;
                         _originalSize3 = tmaProcData.SampleSizeParam3;
@@ -266,7 +273,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
             if (ignoreScalarChanges) return;
 
             if (scalar == ThermalScalarIds.UserInitialLengthMeters) OnPropertyChanged("UserInitialLengthScalar");
-            if (scalar == ThermalScalarIds.InstrumentCTEConstant) OnPropertyChanged("UserCteScalar");
+            if (scalar == ThermalScalarIds.UserCteConstant) OnPropertyChanged("UserCteScalar");
             if (scalar == ThermalScalarIds.UserDimensionChangeOffset) OnPropertyChanged("SelectedDimensionChangeOffset");
             // Any user size edit can change whether the results still match the file.
             if (scalar == ThermalScalarIds.UserSampleSize1mm || scalar == ThermalScalarIds.UserSampleSize2mm || scalar == ThermalScalarIds.UserSampleSize3mm) OnPropertyChanged("ScalarsAreOriginal");
@@ -483,7 +490,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
             if (MainApp.App.UserLevel <= UserLevelTypes.Admin )
             {
                 // Get a handle to the TMA instrument.
-                TriosTmaInstrument theInstrument = (TriosTmaInstrument)(MainApp.App as IHasInstrument).Instrument;
+                TriosTmaInstrument theInstrument = (MainApp.App as IHasInstrument).Instrument as TriosTmaInstrument;
                 if (theInstrument == null)
                 {
                     MainAppNotify.NotifyNoDialogDebug("Cannot apply shuttle cal from data file since not connected to a TMA instrument");

@@ -138,6 +138,26 @@ namespace TmaUI.Tests
         }
 
         [Fact]
+        public void TheDocumentOpensWithNoRunAppliedAndOfflineWithoutATmaInstrument()
+        {
+            using (var app = new TestApp())
+            {
+                TestDoc doc = Document(app, out TmaCTECalData summary, 0.5, 0.8);
+                summary.CTEInputAnalysis.ForEach(run => { run.ApplyCTEConstant = false; run.Standard.AnalysisSelection = CTEAnalysisModelSelection.AlphaX1ToX2; });
+                var viewModel = new CTECalViewModel(doc);
+                Assert.Equal(CTEAnalysisModelSelection.AlphaX1ToX2, viewModel.SelectedAnalysis);
+                Assert.False(viewModel.HasCTECal);
+                viewModel.Dispose();
+
+                app.Connect("TMA450", offline: true);
+                summary.CTEInputAnalysis[1].ApplyCTEConstant = true;
+                viewModel = new CTECalViewModel(new TestDoc(doc.Results));
+                Assert.Null(viewModel.InstrumentService);
+                Assert.Same(summary.CTEInputAnalysis[1], Assert.Single(viewModel.SelectedInputFilesCTEAverageList));
+            }
+        }
+
+        [Fact]
         public void ThePrintTextHoldsTheSummarysFields()
         {
             using (var app = new TestApp())

@@ -77,6 +77,42 @@ namespace TmaUI.Tests
         }
 
         [Fact]
+        public void ARowWhoseTemperatureShowsRoundedIsEditedAndRemovedByItsOwnKey()
+        {
+            using (var app = new TestApp())
+            {
+                Directory.CreateDirectory(app.Folder);
+                File.WriteAllText(Path.Combine(app.Folder, "TmaCteStandards.xml"), "<CteStandards><Standard Name=\"Mine\" Type=\"CTE\" ReadOnly=\"false\" LowTempLimit=\"0\" HighTempLimit=\"200\" Analysis=\"1\" " +
+                    "LowerAnalysisLimit=\"50\" UpperAnalysisLimit=\"150\" SingleAnalysisPoint=\"100\"><Point Temperature=\"20.125\" Cte=\"1\" /><Point Temperature=\"120\" Cte=\"2\" /></Standard></CteStandards>");
+                using (var page = new ShownPage(app))
+                {
+                    page.EditCell(1, 0, "7");
+                    Assert.Equal(new[] { "20.13:7", "120:2" }, page.Rows);
+                    page.Grid.ClearSelection();
+                    page.Grid[0, 0].Selected = true;
+                    page.Click("removeButton");
+                    Assert.Equal(new[] { "120:2" }, page.Rows);
+                }
+            }
+        }
+
+        [Fact]
+        public void ACsvThatRepeatsATemperatureLeavesTheTableAsItWas()
+        {
+            using (var app = new TestApp())
+            using (var page = new ShownPage(app))
+            {
+                page.Click("addStdBtn");
+                string csv = Path.Combine(app.Folder, "table.csv");
+                Directory.CreateDirectory(app.Folder);
+                File.WriteAllText(csv, "Temperature,CTE\n20,10.5\n60,11\n20,12\n");
+                Controls.Field<OpenFileDialog>(page.Page, "loadFileDlg").FileName = csv;
+                Controls.Call(page.Page, "openFileDialog1_FileOk", null, new CancelEventArgs());
+                Assert.Equal(new[] { "0:1", "50:1", "100:1", "150:1", "200:1" }, page.Rows);
+            }
+        }
+
+        [Fact]
         public void EditedStandardsAreSavedWhereTheInstrumentReadsThemBack()
         {
             using (var app = new TestApp())

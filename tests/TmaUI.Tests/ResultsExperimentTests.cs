@@ -111,6 +111,39 @@ namespace TmaUI.Tests
         }
 
         [Fact]
+        public void AFileWithoutTheProcedureRecordOrStoredSizesOpens()
+        {
+            using (new TestApp())
+            {
+                var file = File(1);
+                file.Records.RemoveAll(record => ((CalroVex.InstrumentMercury.MercuryGetRecord)record).Substatus == 100663297u);
+                var viewModel = new TmaResultsExperimentViewModel(new TestDoc(file));
+                Assert.Equal(ProbeTypeEnum.Penetration, viewModel.ProbeType);
+                Assert.True(double.IsNaN(viewModel.UserSize1.DoubleValue));
+            }
+        }
+
+        [Fact]
+        public void ExtractingTheShuttleCalibrationWithAnotherInstrumentShowsTheError()
+        {
+            using (var app = new TestApp())
+            {
+                app.Instrument = new OtherInstrument();
+                var messages = new List<string>();
+                TAMessageBox.Presenter = (text, caption, buttons, icon) => { messages.Add(text); return DialogResult.OK; };
+                try
+                {
+                    new TmaResultsExperimentViewModel(new TestDoc(File(1))).ExtractAndSendShuttleCal.Execute(null);
+                }
+                finally
+                {
+                    TAMessageBox.Presenter = MessageBox.Show;
+                }
+                Assert.Equal(new[] { "Cannot apply shuttle cal from data file since not connected to a TMA instrument" }, messages);
+            }
+        }
+
+        [Fact]
         public void TheSampleTextHoldsTheSamplesFields()
         {
             var helper = new TmaPrintHelper(new TestDoc(File(1)));
@@ -121,6 +154,12 @@ namespace TmaUI.Tests
 
         class TestDocWithoutResults : IAppDoc
         {
+        }
+
+        class OtherInstrument : CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral.IInstrument
+        {
+            public bool IsOnline => true;
+            public CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral.InstrumentType InstrumentType => CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral.InstrumentType.Q2000TMA;
         }
     }
 }

@@ -21,8 +21,9 @@ namespace TmaUI.Tests
 
                 zero.PerformClick();
                 stopAfterRun.PerformClick();
+                stopButton.PerformClick();
 
-                Assert.Equal(new object[] { "ZeroAction", "StopAfterRun" }, app.Commands);
+                Assert.Equal(new object[] { "ZeroAction", "StopAfterRun", "ControlStop" }, app.Commands);
                 Assert.Equal("Zero the probe position.", zero.ToolTip.Text);
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CalroVex.CommonComponents.ResultsHandler;
 using CalroVex.InstrumentMercuryTma.Nodes;
@@ -119,6 +120,42 @@ namespace TmaUI.Tests
                 Assert.Equal(156.6f, run.TempMeasured, 3);
                 Assert.Equal(new[] { "Temperature,141,169,0" }, doc.Results.Zones[0].GetComments());
                 Assert.Equal(156.1f + 156.6f, summary.InstrumentResponse.TemperatureTable[156.6f] * 2, 3);
+            }
+        }
+
+        [Fact]
+        public void TheDocumentOpensOfflineWithoutATmaInstrument()
+        {
+            using (var app = new TestApp())
+            {
+                TestDoc doc = Document(app, out TmaTempCalData summary);
+                app.Connect("TMA450", offline: true);
+                var viewModel = new TempCalViewModel(new TestDoc(doc.Results));
+                Assert.Null(viewModel.InstrumentService);
+                Assert.Equal(3, viewModel.SelectedInputFilesTempAverageList.Count);
+            }
+        }
+
+        [Fact]
+        public void TheOnsetLimitsAreReadWhateverTheUsersDecimalSeparator()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            using (var app = new TestApp())
+            {
+                TestDoc doc = Document(app, out TmaTempCalData summary);
+                doc.Results.Zones[0].SetComment(0, "Temperature,140.5,170,0");
+                var viewModel = new TempCalViewModel(doc);
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    viewModel.GoToCommand.Execute(viewModel.AllInputFilesList[0]);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
+                var view = (FakeGraphView)doc.PhysicalViews.Single();
+                Assert.Equal(new[] { 140.5, 155.25, 155.25, 170 }, view.Model.LimitParameters.Select(limit => limit.Value));
             }
         }
 

@@ -36,9 +36,11 @@ namespace TmaUI.Tests
         public IInstrument Instrument { get; set; }
         public List<object> Commands { get; } = new List<object>();
 
-        public TriosTmaInstrument Connect(string model)
+        /// <summary>Gets the instrument from the factory, as the host does, in place of the last one.</summary>
+        public TriosTmaInstrument Connect(string model, bool offline = false)
         {
-            var instrument = (TriosTmaInstrument)new InstrumentFactory().CreateInstrument(new INST_ACCESS { type = model, userLevel = UserLevels.No_Preference });
+            ((Instrument as TriosTmaInstrument)?.TheMercuryInstrument as MercuryTmaInstrument)?.Disconnect();
+            var instrument = (TriosTmaInstrument)new InstrumentFactory().CreateInstrument(new INST_ACCESS { type = model, offline = offline, userLevel = UserLevels.No_Preference });
             Instrument = instrument;
             return instrument;
         }

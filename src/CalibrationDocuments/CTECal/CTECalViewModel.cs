@@ -42,6 +42,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
         private Boolean _hasCTECal;
         private Dictionary<CTEAnalysisModelSelection, string> _analysisTypesToLocalizedDictionary;
         private CTEAnalysisModelSelection _selectedAnalysis;
+        private readonly List<IAnalysisModel> _graphAnalyses = new List<IAnalysisModel>();
 
 
         public CTECalViewModel(IAppDoc doc) : base(doc) 
@@ -56,7 +57,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
 
             // Offline, the Mercury instrument comes from the results document's instrument.
             // Online, it comes from the connected TRIOS TMA. Any other case leaves
-            // InstrumentService null, and UpdateAverage dereferences it.
+            // InstrumentService null.
             if (MainApp.App is IHasInstrument)
             {
                 IInstrument instrument = (MainApp.App as IHasInstrument).Instrument;
@@ -92,10 +93,9 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
             CTECalSummary = cal as ITmaCTECalData;
 
 
-            // Assumes at least one input run has ApplyCTEConstant set; if none does,
-            // FirstOrDefault yields null and reading Standard throws. The method shown for the
-            // whole calibration is taken from the first applied run.
-            _selectedAnalysis = CTECalSummary.CTEInputAnalysis.FirstOrDefault(x => x.ApplyCTEConstant).Standard.AnalysisSelection;
+            // The method shown for the whole calibration is taken from the first applied run, or
+            // from the first run when none is applied.
+            _selectedAnalysis = (CTECalSummary.CTEInputAnalysis.FirstOrDefault(x => x.ApplyCTEConstant) ?? CTECalSummary.CTEInputAnalysis.First()).Standard.AnalysisSelection;
 
             // Handlers are attached here and detached in Dispose. File handlers keep the average
             // current, and summary changes refresh HasCTECal.
@@ -244,7 +244,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
         {
             if (_skipUpdatingAverage == true)
             { return; }
-            if (InstrumentService.IsConnected && (InstrumentService as MercuryTmaInstrument) is MercuryTmaInstrument)
+            if (InstrumentService != null && InstrumentService.IsConnected && (InstrumentService as MercuryTmaInstrument) is MercuryTmaInstrument)
             {
                 SelectedInputFilesCTEAverageList = CTECalSummary.FillResponseWithAverageApplied();
             }
@@ -420,6 +420,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
                             // Edits made on the graph flow back into the run through
                             // OnCalibrationAnalysisChng.
                             appliedModel.StateChanged += OnCalibrationAnalysisChng;
+                            _graphAnalyses.Add(appliedModel);
                         }
                     }
                 }
@@ -504,6 +505,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
                     file.PropertyChanged -= File_PropertyChanged;
                 }
             }
+            _graphAnalyses.ForEach(model => model.StateChanged -= OnCalibrationAnalysisChng);
             base.Dispose();
         }
     }

@@ -212,7 +212,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
         {
             // Both branches make the same call, so the result does not depend on the connection
             // state or the instrument type.
-            if (InstrumentService.IsConnected && InstrumentService is InstrumentMercuryTma.MercuryTmaInstrument)
+            if (InstrumentService != null && InstrumentService.IsConnected && InstrumentService is InstrumentMercuryTma.MercuryTmaInstrument)
             {
                 SelectedInputFilesTempAverageList = TempCalSummary.FillResponseWithAverageApplied();
                 return;
@@ -290,11 +290,10 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
             var DimChangeId = ThermalCommon.ThermalVariableConstants.IdDimensionChange_um;
             // Expects a comment of the form "Temperature,min,max,..." as written in
             // OnCalibrationAnalysisChng. If the comment is missing, Find returns null and this
-            // line throws. double.Parse uses the current culture, while the writer uses the
-            // invariant culture.
+            // line throws. The limits are read in the invariant culture the writer uses.
             var commentsArray = zone.GetComments().Find(x => x.Contains("Temperature")).Split(',');
-            var minTemp = double.Parse(commentsArray[1]);
-            var maxTemp = double.Parse(commentsArray[2]);
+            var minTemp = double.Parse(commentsArray[1], System.Globalization.CultureInfo.InvariantCulture);
+            var maxTemp = double.Parse(commentsArray[2], System.Globalization.CultureInfo.InvariantCulture);
             ShowTGAOnsetExperiment(verifyTempId, DimChangeId, tMATempCal.ResultFileProcedureGuid, minTemp, maxTemp);
         }
 
@@ -339,7 +338,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
                     //Update Averages
                     UpdateAverage();
                     //Reset apply pressed when the instrument is online
-                    if (InstrumentService.IsConnected)
+                    if (InstrumentService != null && InstrumentService.IsConnected)
                         AppliedPressed = false;
                 }
             }
