@@ -58,14 +58,20 @@ namespace TmaUI.Tests
             return new TriosTmaInstrument(new InstrumentTmaUI(), new INST_ACCESS { type = "TMA450", offline = true }).CTEStandardList;
         }
 
+        /// <summary>Writes the user's standards file: "Mine", with CTE 1 at the given temperature and 2 at 120.</summary>
+        static void WriteUserStandard(TestApp app, string firstTemperature)
+        {
+            Directory.CreateDirectory(app.Folder);
+            File.WriteAllText(Path.Combine(app.Folder, "TmaCteStandards.xml"), "<CteStandards><Standard Name=\"Mine\" Type=\"CTE\" ReadOnly=\"false\" LowTempLimit=\"0\" HighTempLimit=\"200\" Analysis=\"1\" " +
+                "LowerAnalysisLimit=\"50\" UpperAnalysisLimit=\"150\" SingleAnalysisPoint=\"100\"><Point Temperature=\"" + firstTemperature + "\" Cte=\"1\" /><Point Temperature=\"120\" Cte=\"2\" /></Standard></CteStandards>");
+        }
+
         [Fact]
         public void ACellEditAloneOfAHeldStandardIsSaved()
         {
             using (var app = new TestApp())
             {
-                Directory.CreateDirectory(app.Folder);
-                File.WriteAllText(Path.Combine(app.Folder, "TmaCteStandards.xml"), "<CteStandards><Standard Name=\"Mine\" Type=\"CTE\" ReadOnly=\"false\" LowTempLimit=\"0\" HighTempLimit=\"200\" Analysis=\"1\" " +
-                    "LowerAnalysisLimit=\"50\" UpperAnalysisLimit=\"150\" SingleAnalysisPoint=\"100\"><Point Temperature=\"20\" Cte=\"1\" /><Point Temperature=\"120\" Cte=\"2\" /></Standard></CteStandards>");
+                WriteUserStandard(app, "20");
                 using (var page = new ShownPage(app))
                 {
                     page.EditCell(1, 0, "7");
@@ -81,9 +87,7 @@ namespace TmaUI.Tests
         {
             using (var app = new TestApp())
             {
-                Directory.CreateDirectory(app.Folder);
-                File.WriteAllText(Path.Combine(app.Folder, "TmaCteStandards.xml"), "<CteStandards><Standard Name=\"Mine\" Type=\"CTE\" ReadOnly=\"false\" LowTempLimit=\"0\" HighTempLimit=\"200\" Analysis=\"1\" " +
-                    "LowerAnalysisLimit=\"50\" UpperAnalysisLimit=\"150\" SingleAnalysisPoint=\"100\"><Point Temperature=\"20.125\" Cte=\"1\" /><Point Temperature=\"120\" Cte=\"2\" /></Standard></CteStandards>");
+                WriteUserStandard(app, "20.125");
                 using (var page = new ShownPage(app))
                 {
                     page.EditCell(1, 0, "7");
