@@ -32,24 +32,24 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
             Title = ThermalResources.Properties.Resources.TemperatureCalibration;
 
             // Determine if instrument is online
-            if (Utils.MainApp.App is CommonComponents.ResultsHandler.InstrumentGeneral.IHasInstrument _app)
+            if (Utils.MainApp.App is CommonComponents.ResultsHandler.InstrumentGeneral.IHasInstrument app)
             {
-                var instrument = _app.Instrument;
+                var instrument = app.Instrument;
                 if (!instrument.IsOnline)
                 {
                     // When the instrument is offline, the instrument service is taken from the
                     // results document's own TMA instrument, so a saved file can still be
                     // reviewed.
-                    if (doc is CommonComponents.ResultsHandler.IResultsDoc _resultsDoc && _resultsDoc.Instrument is TriosTmaInstrument _tmaInstrument)
-                        InstrumentService = _tmaInstrument.TheMercuryInstrument;
+                    if (doc is CommonComponents.ResultsHandler.IResultsDoc resultsDoc && resultsDoc.Instrument is TriosTmaInstrument tmaInstrument)
+                        InstrumentService = tmaInstrument.TheMercuryInstrument;
                 }
                 else
                 {
                     // When online, the service is taken from the connected TRIOS TMA.
                     if (instrument.InstrumentType == CommonComponents.ResultsHandler.InstrumentGeneral.InstrumentType.TRIOS_TMA)
                     {
-                        if (instrument is General.TriosMercuryCommonInstrument _triositem)
-                            InstrumentService = _triositem.TheMercuryInstrument as InstrumentMercuryTma.MercuryTmaInstrument;
+                        if (instrument is General.TriosMercuryCommonInstrument triosInstrument)
+                            InstrumentService = triosInstrument.TheMercuryInstrument as InstrumentMercuryTma.MercuryTmaInstrument;
                     }
                 }
             }
@@ -178,19 +178,17 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
         private string GetTempTableToString()
         {
             var sb = new StringBuilder();
-            var tip = TempCalSummary.TemperatureInputAnalysis;
             var counter = 1;
-            foreach (var ties in tip)
+            foreach (var standardAnalyses in TempCalSummary.TemperatureInputAnalysis)
             {
-                var meas = ties.Value;
-                foreach (var tcta in meas)
+                foreach (var analysis in standardAnalyses.Value)
                 {
                     sb.AppendLine(string.Format(ThermalResources.Properties.Resources.TableRowDescriptorForPrint, counter++));
-                    sb.Append(ThermalResources.Properties.Resources.Standard).Append(" : ").AppendLine(tcta.Standard.UserName);
-                    sb.Append(ThermalResources.Properties.Resources.CurieTempRef).Append(" : ").AppendLine(tcta.Standard.UserTemperature.ToString(System.Globalization.CultureInfo.CurrentCulture));
-                    sb.Append(ThermalResources.Properties.Resources.CurieTempMeas).Append(" : ").AppendLine(tcta.TempMeasured.ToString(System.Globalization.CultureInfo.CurrentCulture));
-                    sb.Append(ThermalResources.Properties.Resources.Offset).Append(" : ").AppendLine((tcta.Standard.UserTemperature - tcta.TempMeasured).ToString(System.Globalization.CultureInfo.CurrentCulture));
-                    sb.Append(ThermalResources.Properties.Resources.ApplyOffset).Append(" : ").AppendLine(tcta.ApplyTempOffset.ToString());
+                    sb.Append(ThermalResources.Properties.Resources.Standard).Append(" : ").AppendLine(analysis.Standard.UserName);
+                    sb.Append(ThermalResources.Properties.Resources.CurieTempRef).Append(" : ").AppendLine(analysis.Standard.UserTemperature.ToString(System.Globalization.CultureInfo.CurrentCulture));
+                    sb.Append(ThermalResources.Properties.Resources.CurieTempMeas).Append(" : ").AppendLine(analysis.TempMeasured.ToString(System.Globalization.CultureInfo.CurrentCulture));
+                    sb.Append(ThermalResources.Properties.Resources.Offset).Append(" : ").AppendLine((analysis.Standard.UserTemperature - analysis.TempMeasured).ToString(System.Globalization.CultureInfo.CurrentCulture));
+                    sb.Append(ThermalResources.Properties.Resources.ApplyOffset).Append(" : ").AppendLine(analysis.ApplyTempOffset.ToString());
                 }
             }
             return sb.ToString();
@@ -277,7 +275,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
             if (!(arg is CalibrationSummaryTma.TMATempCalAnalysis))
                 return;
 
-            CalibrationSummaryTma.TMATempCalAnalysis tMATempCal = arg as CalibrationSummaryTma.TMATempCalAnalysis;
+            CalibrationSummaryTma.TMATempCalAnalysis tempCalAnalysis = arg as CalibrationSummaryTma.TMATempCalAnalysis;
             var inst = (AnalysisDocument as CommonComponents.ResultsHandler.InstrumentGeneral.IHasInstrument).Instrument as TriosTmaInstrument;
             if (inst == null)
                 return;
@@ -285,16 +283,16 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
             if (!(inst.TheMercuryInstrument is InstrumentMercuryTma.MercuryTmaInstrument))
                 return;
 
-            var zone = (AnalysisDocument as CommonComponents.ResultsHandler.IResults).Results.GetZoneFromProcedureId(tMATempCal.ResultFileProcedureGuid);
+            var zone = (AnalysisDocument as CommonComponents.ResultsHandler.IResults).Results.GetZoneFromProcedureId(tempCalAnalysis.ResultFileProcedureGuid);
             var verifyTempId = ThermalCommon.ThermalVariableConstants.IdFepSampleTemperatureUncal_C;
-            var DimChangeId = ThermalCommon.ThermalVariableConstants.IdDimensionChange_um;
+            var dimChangeId = ThermalCommon.ThermalVariableConstants.IdDimensionChange_um;
             // Expects a comment of the form "Temperature,min,max,..." as written in
             // OnCalibrationAnalysisChng. If the comment is missing, Find returns null and this
             // line throws. The limits are read in the invariant culture the writer uses.
             var commentsArray = zone.GetComments().Find(x => x.Contains("Temperature")).Split(',');
             var minTemp = double.Parse(commentsArray[1], System.Globalization.CultureInfo.InvariantCulture);
             var maxTemp = double.Parse(commentsArray[2], System.Globalization.CultureInfo.InvariantCulture);
-            ShowTGAOnsetExperiment(verifyTempId, DimChangeId, tMATempCal.ResultFileProcedureGuid, minTemp, maxTemp);
+            ShowTGAOnsetExperiment(verifyTempId, dimChangeId, tempCalAnalysis.ResultFileProcedureGuid, minTemp, maxTemp);
         }
 
         /// <summary>
@@ -306,30 +304,30 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.TemperatureCalCal
         {
             // Stays 0 if the onset outputs contain no OnsetX parameter, so the measured
             // temperature becomes 0.
-            double _midptTemp = 0;
-            int _index;
+            double onsetTemp = 0;
+            int commentIndex;
             if (e.Model is CommonComponents.Analysis.Models.Onset2Model)
             {
                 var onset = e.Model as CommonComponents.Analysis.Models.Onset2Model;
 
                 if (onset != null && onset.State == CommonComponents.Analysis.AnalysisStepState.Complete)
                 {
-                    var f = (AnalysisDocument as CommonComponents.ResultsHandler.IResultsDocEx).GetZone(onset.InputZoneId);
+                    var zone = (AnalysisDocument as CommonComponents.ResultsHandler.IResultsDocEx).GetZone(onset.InputZoneId);
                     // Find returns null if no input analysis matches the zone's procedure, and the
                     // assignment below then throws.
-                    var tempAnalysis = AllInputFilesList.Find(x => x.ResultFileProcedureGuid == f.ProcedureStepId);
+                    var tempAnalysis = AllInputFilesList.Find(x => x.ResultFileProcedureGuid == zone.ProcedureStepId);
                     //Update temperature                    
                     foreach (var analysisParameter in onset.OutputParameters)
                     {
                         if (analysisParameter.Scalar.Id == CommonComponents.Analysis.AnalysisScalarIds.OnsetX)
-                            _midptTemp = analysisParameter.Value;                        
+                            onsetTemp = analysisParameter.Value;                        
                     }
-                    tempAnalysis.TempMeasured = System.Convert.ToSingle(_midptTemp);
-                    _index = f.GetComments().FindIndex(x => x.Contains("Temperature"));
+                    tempAnalysis.TempMeasured = System.Convert.ToSingle(onsetTemp);
+                    commentIndex = zone.GetComments().FindIndex(x => x.Contains("Temperature"));
                     // Stores limit parameters 0 and 3 as the minimum and maximum, using the
                     // invariant culture, with a trailing "0" field. The index is -1 if there is no
                     // Temperature comment.
-                    f.SetComment(_index,
+                    zone.SetComment(commentIndex,
                         string.Format("{0},{1},{2},{3}",
                             "Temperature",
                             onset.LimitParameters[0].Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
