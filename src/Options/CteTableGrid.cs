@@ -74,14 +74,14 @@ namespace CalroVex.Mercury.TmaUI.Options
             CheckEmpty();
             if (Standard != null)
             {
-                int siList = Standard.TemperatureCteDict.Count();
-                standardsGrid.RowCount = siList;
+                int rowCount = Standard.TemperatureCteDict.Count();
+                standardsGrid.RowCount = rowCount;
                 // Rows are written in the dictionary's enumeration order. The edit handlers rely
                 // on row index being equal to dictionary position.
-                for (int i = 0; i < siList; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
                     standardsGrid[iTemp, i].Value = formatTemp(Standard.TemperatureCteDict.ElementAt(i).Key);
-                    standardsGrid[iCte, i].Value = formatCp(Standard.TemperatureCteDict.ElementAt(i).Value);
+                    standardsGrid[iCte, i].Value = formatCte(Standard.TemperatureCteDict.ElementAt(i).Value);
                     // Values now come from the dictionary, so any earlier duplicate error no
                     // longer applies.
                     standardsGrid.Rows[i].ErrorText = "";
@@ -154,9 +154,9 @@ namespace CalroVex.Mercury.TmaUI.Options
             return DoubleFormatter.Format(temp, DoubleFormatter.DoubleFormat.Best, 10, 2);
         }
 
-        private string formatCp(double temp)
+        private string formatCte(double cte)
         {
-            return DoubleFormatter.Format(temp, DoubleFormatter.DoubleFormat.Best, 10, 4);
+            return DoubleFormatter.Format(cte, DoubleFormatter.DoubleFormat.Best, 10, 4);
         }
 
         private void onRowAdd(object sender, DataGridViewRowEventArgs e)
@@ -174,7 +174,7 @@ namespace CalroVex.Mercury.TmaUI.Options
                 Standard.TemperatureCteDict.Add(float.NaN, float.NaN);
             }
             e.Row.Cells[iTemp].Value = formatTemp(Standard.TemperatureCteDict.Last().Key);
-            e.Row.Cells[iCte].Value = formatCp(Standard.TemperatureCteDict.Last().Value);
+            e.Row.Cells[iCte].Value = formatCte(Standard.TemperatureCteDict.Last().Value);
             setDirty();
         }
 
@@ -201,10 +201,10 @@ namespace CalroVex.Mercury.TmaUI.Options
                 if (cIndex == iCte)
                 {
                     // update the Cte
-                    var Temp = Standard.TemperatureCteDict.Keys.ElementAt(e.RowIndex);
+                    var rowTemp = Standard.TemperatureCteDict.Keys.ElementAt(e.RowIndex);
                     // The row's key is the dictionary key at its position, not its rounded text.
                     // The indexer overwrites that entry's value.
-                    Standard.TemperatureCteDict[Temp] = val;
+                    Standard.TemperatureCteDict[rowTemp] = val;
                 }
                 else if (cIndex == iTemp)
                 {

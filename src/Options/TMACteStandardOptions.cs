@@ -174,7 +174,7 @@ namespace CalroVex.Mercury.TmaUI.Options
 	        mainPanel.Dirty = oldDirty;
         }
 
-        private MercuryCTEStandard heatCapacityItemFromSampleName(string sampleName)
+        private MercuryCTEStandard standardFromSampleName(string sampleName)
 		{
             // Names are compared case-insensitively and the first match wins; null is returned
             // when none matches.
@@ -183,7 +183,7 @@ namespace CalroVex.Mercury.TmaUI.Options
 			{
 				if ( item.UserName.ToLower() == temp )
 				{
-					return ( item as MercuryCTEStandard );
+					return item;
 				}
 			}
 			return null;
@@ -191,7 +191,7 @@ namespace CalroVex.Mercury.TmaUI.Options
 
 		private void setActiveStandard( string sampleName )
 		{
-			MercuryCTEStandard item = heatCapacityItemFromSampleName(sampleName);
+			MercuryCTEStandard item = standardFromSampleName(sampleName);
 			setActiveStandard(item);
 			
 		}
@@ -207,22 +207,22 @@ namespace CalroVex.Mercury.TmaUI.Options
                 // combo's Leave handler.
                 cpStdCombo.DropDownStyle = standard.ReadOnly ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
                 removeStdBtn.Enabled = !standard.ReadOnly ;
-                activeCpi = standard;
+                activeStandard = standard;
                 removeButton.Enabled = !standard.ReadOnly;
                 addRowButton.Enabled = !standard.ReadOnly;
                 tempLoBox.ReadOnly = standard.ReadOnly;
                 tempHighBox.ReadOnly = standard.ReadOnly;
                 cpGrid.AllowEdit = !standard.ReadOnly;
                 flowLayoutPanel7.Visible = !standard.ReadOnly;
-                if (activeCpi != null)
+                if (activeStandard != null)
                 {
                     if (!standard.ReadOnly)
                     {
                         // At least one row must stay, so removal is enabled only while the table
                         // has two or more rows.
-                        removeButton.Enabled = activeCpi.TemperatureCteDict.Count > 1;
+                        removeButton.Enabled = activeStandard.TemperatureCteDict.Count > 1;
                     }
-                    if (activeCpi.AnalysisSelection == CTEAnalysisModelSelection.AlphaAtX)
+                    if (activeStandard.AnalysisSelection == CTEAnalysisModelSelection.AlphaAtX)
                     {
                         x1TextBox.Text = formatTemp(standard.SingleAnalysisPoint);
                     }
@@ -231,7 +231,7 @@ namespace CalroVex.Mercury.TmaUI.Options
                          x1TextBox.Text = formatTemp(standard.LowerAnalysisLimit);
                     }
                     x2TextBox.Text = formatTemp(standard.UpperAnalysisLimit);
-                    HideShowAnalysisTextBoxes(activeCpi.AnalysisSelection);
+                    HideShowAnalysisTextBoxes(activeStandard.AnalysisSelection);
                 }
                 // This assignment raises defaultAnalysisCombo_SelectedIndexChanged, which writes
                 // the same selection back to the standard and sets Dirty; the flag is put back, so
@@ -246,7 +246,7 @@ namespace CalroVex.Mercury.TmaUI.Options
             }
 	        // Paste is turned on only for an editable standard once something has been copied. For
 	        // read-only standards it is turned off; otherwise it keeps its current state.
-	        if (!activeCpi.ReadOnly)
+	        if (!activeStandard.ReadOnly)
 	        {
 				if (copiedTable.Count > 0)
 				{
@@ -258,7 +258,7 @@ namespace CalroVex.Mercury.TmaUI.Options
 		        button3.Enabled = false;
 	        }
 		}
-        private MercuryCTEStandard activeCpi { get; set; }
+        private MercuryCTEStandard activeStandard { get; set; }
         private void OnAddStandard(object sender, EventArgs e)
         {
             var newItem = CreateNew();
@@ -290,16 +290,16 @@ namespace CalroVex.Mercury.TmaUI.Options
 		private void OnLeaveX1(object sender, EventArgs e)
         {
             mainPanel.Dirty = true;
-            if (activeCpi != null)
+            if (activeStandard != null)
             {
                 // The x1 box holds SingleAnalysisPoint for AlphaAtX and LowerAnalysisLimit for the
                 // other modes. This mapping must match setActiveStandard and
                 // defaultAnalysisCombo_SelectedIndexChanged.
-                if (activeCpi.AnalysisSelection == CTEAnalysisModelSelection.AlphaAtX)
-                    activeCpi.SingleAnalysisPoint = (float)onLeaveTempBox(x1TextBox);
+                if (activeStandard.AnalysisSelection == CTEAnalysisModelSelection.AlphaAtX)
+                    activeStandard.SingleAnalysisPoint = (float)onLeaveTempBox(x1TextBox);
                 else
                 {
-                    activeCpi.LowerAnalysisLimit = (float)onLeaveTempBox(x1TextBox);
+                    activeStandard.LowerAnalysisLimit = (float)onLeaveTempBox(x1TextBox);
                 }
             }
         }
@@ -307,9 +307,9 @@ namespace CalroVex.Mercury.TmaUI.Options
 	    private void OnLeaveX2(object sender, EventArgs e)
 	    {
 		    mainPanel.Dirty = true;
-            if (activeCpi != null)
+            if (activeStandard != null)
             {
-                activeCpi.UpperAnalysisLimit = (float)onLeaveTempBox(x2TextBox);
+                activeStandard.UpperAnalysisLimit = (float)onLeaveTempBox(x2TextBox);
             }    
 	    }
 
@@ -350,14 +350,14 @@ namespace CalroVex.Mercury.TmaUI.Options
             ComboBox cb = sender as ComboBox;
             if ( cb != null )
             {
-                if ( activeCpi != null )
+                if ( activeStandard != null )
                 {
                     // Here, we know that active is a reference into the list of standards, so we can change its' name and not have to change the reference
                     //  in the list. The only other change needed is the comboBox
-                    if ( !activeCpi.UserName.Equals(cb.Text) && !activeCpi.ReadOnly)
+                    if ( !activeStandard.UserName.Equals(cb.Text) && !activeStandard.ReadOnly)
                     {
-                        activeCpi.UserName = cb.Text;
-                        FillStandards(activeCpi.UserName);
+                        activeStandard.UserName = cb.Text;
+                        FillStandards(activeStandard.UserName);
                     }
                 }
             }
@@ -365,9 +365,9 @@ namespace CalroVex.Mercury.TmaUI.Options
 
         private void OnRemoveStandard(object sender, EventArgs e)
         {
-            if ( activeCpi != null )
+            if ( activeStandard != null )
             {
-                mainPanel.ModifiedStandardList.Remove(activeCpi);
+                mainPanel.ModifiedStandardList.Remove(activeStandard);
                 mainPanel.Dirty = true;
 
                 // Passing null selects the first remaining standard.
@@ -380,7 +380,7 @@ namespace CalroVex.Mercury.TmaUI.Options
             var matrixFromFile = new MatrixFromFile(2);
             if (matrixFromFile.IsValid)
             {
-                fromMatrix(activeCpi, matrixFromFile.Matrix);
+                fromMatrix(activeStandard, matrixFromFile.Matrix);
             }
         }
         private bool fromMatrix(MercuryCTEStandard standard, TAMatrix m)
@@ -404,13 +404,13 @@ namespace CalroVex.Mercury.TmaUI.Options
 
         private void OnClearAll(object sender, EventArgs e)
         {
-            if ( activeCpi != null && !activeCpi.ReadOnly )
+            if ( activeStandard != null && !activeStandard.ReadOnly )
             {
-                activeCpi.TemperatureCteDict.Clear();
+                activeStandard.TemperatureCteDict.Clear();
                 // Clearing leaves one NaN placeholder row so the table is never empty; Keys.Max in
                 // addRowButton_Click throws on an empty dictionary.
-                activeCpi.TemperatureCteDict.Add(float.NaN, float.NaN);
-                cpGrid.Standard = activeCpi;
+                activeStandard.TemperatureCteDict.Add(float.NaN, float.NaN);
+                cpGrid.Standard = activeStandard;
                 mainPanel.Dirty = true;
             }
         }
@@ -432,18 +432,18 @@ namespace CalroVex.Mercury.TmaUI.Options
 	    private void OnLeaveLow(object sender, EventArgs e)
 	    {
 		    mainPanel.Dirty = true;
-            if (activeCpi != null)
+            if (activeStandard != null)
             {
-                activeCpi.LowTempLimit =  (float)onLeaveTempBox(tempLoBox);
+                activeStandard.LowTempLimit =  (float)onLeaveTempBox(tempLoBox);
             }    
 	    }
 
 	    private void OnLeaveHigh(object sender, EventArgs e)
 	    {
 		    mainPanel.Dirty = true;
-            if (activeCpi != null)
+            if (activeStandard != null)
             {
-                activeCpi.HighTempLimit = (float)onLeaveTempBox(tempHighBox);
+                activeStandard.HighTempLimit = (float)onLeaveTempBox(tempHighBox);
             }    
 	    }
         
@@ -457,21 +457,21 @@ namespace CalroVex.Mercury.TmaUI.Options
 		    mainPanel.Dirty = true;
             // Ignored while nothing is selected or no standard is active, as happens during
             // binding in the constructor.
-            if (defaultAnalysisCombo.SelectedItem == null || activeCpi == null)
+            if (defaultAnalysisCombo.SelectedItem == null || activeStandard == null)
                 return;
             // Items are KeyValuePairs because the combo is bound to the analysisTypes dictionary.
             var defaultAnalysis= (KeyValuePair<CTEAnalysisModelSelection, string>)defaultAnalysisCombo.SelectedItem;
-            activeCpi.AnalysisSelection = defaultAnalysis.Key;
+            activeStandard.AnalysisSelection = defaultAnalysis.Key;
             if (defaultAnalysis.Key  == CTEAnalysisModelSelection.AlphaAtX)
             {
-                x1TextBox.Text = formatTemp(activeCpi.SingleAnalysisPoint);
+                x1TextBox.Text = formatTemp(activeStandard.SingleAnalysisPoint);
             }
             else 
             {
-                x1TextBox.Text = formatTemp(activeCpi.LowerAnalysisLimit);
+                x1TextBox.Text = formatTemp(activeStandard.LowerAnalysisLimit);
             }
             HideShowAnalysisTextBoxes(defaultAnalysis.Key);
-            x2TextBox.Text = formatTemp(activeCpi.UpperAnalysisLimit);
+            x2TextBox.Text = formatTemp(activeStandard.UpperAnalysisLimit);
         }
 	    private void HideShowAnalysisTextBoxes(CTEAnalysisModelSelection analysis)
 	    {
@@ -492,9 +492,9 @@ namespace CalroVex.Mercury.TmaUI.Options
 	    {
 		    // Adds a row 50 degrees above the highest temperature, with a coefficient of 1. With
 		    // keys 0 to 200, the new key is 250.
-		    activeCpi.TemperatureCteDict.Add(activeCpi.TemperatureCteDict.Keys.Max() + 50, 1);
-            cpGrid.Standard = activeCpi;
-		    if (activeCpi.TemperatureCteDict.Count > 1)
+		    activeStandard.TemperatureCteDict.Add(activeStandard.TemperatureCteDict.Keys.Max() + 50, 1);
+            cpGrid.Standard = activeStandard;
+		    if (activeStandard.TemperatureCteDict.Count > 1)
 		    {
 			    removeButton.Enabled = true;
 		    }
@@ -504,11 +504,11 @@ namespace CalroVex.Mercury.TmaUI.Options
 	    {
 		    // A row is deleted only while two or more remain, so the table never drops below one
 		    // row.
-		    if (activeCpi.TemperatureCteDict.Count > 1)
+		    if (activeStandard.TemperatureCteDict.Count > 1)
 		    {
 			    cpGrid.DeleteSelectedRow();
 		    }
-		    if (activeCpi.TemperatureCteDict.Count == 1)
+		    if (activeStandard.TemperatureCteDict.Count == 1)
 		    {
 			    removeButton.Enabled = false;
 		    }
@@ -526,24 +526,24 @@ namespace CalroVex.Mercury.TmaUI.Options
 		    // FileOk fires only for an accepted file. A matrix without two columns is rejected by
 		    // fromMatrix without a message.
 		    var m = new MatrixFromFile(loadFileDlg.FileName, 2).Matrix;
-		    fromMatrix(activeCpi, m);
+		    fromMatrix(activeStandard, m);
 	    }
 
 	    private void Button2_Click(object sender, EventArgs e)
 	    {
 		    // Takes a snapshot, so later edits to the source table do not change what will be
 		    // pasted.
-		    copiedTable = new Dictionary<float, float>(activeCpi.TemperatureCteDict);
-		    button3.Enabled = !activeCpi.ReadOnly;
+		    copiedTable = new Dictionary<float, float>(activeStandard.TemperatureCteDict);
+		    button3.Enabled = !activeStandard.ReadOnly;
 	    }
 
 	    private void Button3_Click(object sender, EventArgs e)
 	    {
 		    // Each paste gets its own dictionary, so standards pasted from the same copy do not
 		    // share a table.
-		    activeCpi.TemperatureCteDict = new Dictionary<float, float>(copiedTable);
-		    cpGrid.Standard = activeCpi;
-		    removeButton.Enabled = (activeCpi.TemperatureCteDict.Count > 1);
+		    activeStandard.TemperatureCteDict = new Dictionary<float, float>(copiedTable);
+		    cpGrid.Standard = activeStandard;
+		    removeButton.Enabled = (activeStandard.TemperatureCteDict.Count > 1);
 		    mainPanel.Dirty = true;
 	    }
 

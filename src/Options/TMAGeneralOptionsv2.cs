@@ -27,9 +27,9 @@ namespace CalroVex.Mercury.TmaUI.Options
         INotificationService _notificationService;
         readonly TriosTmaInstrument _instrument;
 
-        readonly System.Collections.Generic.Dictionary<MercurySourceTwoGasType, string> _gas2SourceDictionary = new System.Collections.Generic.Dictionary<MercurySourceTwoGasType, string>();
-        readonly System.Collections.Generic.Dictionary<MercurySourceTwoGasType, string> _gasSourceDictionary = new System.Collections.Generic.Dictionary<MercurySourceTwoGasType, string>();
-        readonly System.Collections.Generic.Dictionary<MercuryTMACoolerTypeEnum, string> coolerDictionary = new System.Collections.Generic.Dictionary<MercuryTMACoolerTypeEnum, string>();
+        readonly Dictionary<MercurySourceTwoGasType, string> _gas2SourceDictionary = new Dictionary<MercurySourceTwoGasType, string>();
+        readonly Dictionary<MercurySourceTwoGasType, string> _gasSourceDictionary = new Dictionary<MercurySourceTwoGasType, string>();
+        readonly Dictionary<MercuryTMACoolerTypeEnum, string> coolerDictionary = new Dictionary<MercuryTMACoolerTypeEnum, string>();
 
         bool _gasTwoSourceModified;
         bool _gasOneSourceModified;
@@ -318,11 +318,9 @@ namespace CalroVex.Mercury.TmaUI.Options
 
         public bool Validate()
         {
-            bool isValid = true;
-
             // Always returns true. Sampling interval range checking is done in the TextChanged
             // handler instead.
-            return isValid;
+            return true;
         }
 
         #endregion
