@@ -31,7 +31,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
         private readonly TMASetupSectionData _procedureSetupSection;
         private bool ignoreScalarChanges;
         private bool _lengthUpdated;
-        private double _initialWeightMeters = double.NaN;
+        private double _initialLengthMeters = double.NaN;
         private double _originalCteConstant = double.NaN;
         private double _originalSize1 = double.NaN;
         private double _originalSize2 = double.NaN;
@@ -51,12 +51,10 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
         public TmaResultsExperimentViewModel(IAppDoc doc) : base(doc)
         {
             // Pull the procedure out of the data file
-            List<MercuryGetRecord> getRecords = Results.Records.OfType<MercuryGetRecord>()
-                .Select(item => (MercuryGetRecord)item).ToList();
-            MercuryGetRecord getLibrarlyRecord = null;
-            getLibrarlyRecord =
+            List<MercuryGetRecord> getRecords = Results.Records.OfType<MercuryGetRecord>().ToList();
+            MercuryGetRecord getRecord =
                 getRecords.FirstOrDefault(x => x.Substatus == 100663297u);
-            if (getLibrarlyRecord == null)
+            if (getRecord == null)
             {
                 MainAppNotify.NotifyNoDialogDebug(
                     "Procedure Get is missing in the data file in TmaResultsExperimentViewModel");
@@ -71,7 +69,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                     // Every get record's payload starts with four bytes that are not part of the
                     // message body, so deserialisation starts at index 4. This needs Data.Count to
                     // be at least 4.
-                    procedure.FromBinary(getLibrarlyRecord.Data.GetRange(4, getLibrarlyRecord.Data.Count() - 4),
+                    procedure.FromBinary(getRecord.Data.GetRange(4, getRecord.Data.Count() - 4),
                         Results.InstrumentProtocolVersion, out Exception ex);
                 }
                 catch
@@ -100,10 +98,10 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
 
             ProbeTypeEnum probeType = ProbeTypeEnum.ProbeNone;
             TmaCmdGetProbeTypeResponse probeTypeResponse = new TmaCmdGetProbeTypeResponse();
-            getLibrarlyRecord = getRecords.FirstOrDefault(x => x.Substatus == 100671501u);
-            if (getLibrarlyRecord != null)
+            getRecord = getRecords.FirstOrDefault(x => x.Substatus == 100671501u);
+            if (getRecord != null)
             {
-                probeTypeResponse.FromBinary(getLibrarlyRecord.Data.GetRange(4, getLibrarlyRecord.Data.Count - 4), this.Results.InstrumentProtocolVersion, out Exception ex);
+                probeTypeResponse.FromBinary(getRecord.Data.GetRange(4, getRecord.Data.Count - 4), this.Results.InstrumentProtocolVersion, out Exception ex);
                 probeType = probeTypeResponse.ProbeType;
             }
             ProbeType = probeType;
@@ -308,26 +306,26 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
             get
             {
                 // 1) check the initial weight of NaN... this will cause a query to the file for it
-                if (double.IsNaN(_initialWeightMeters))
+                if (double.IsNaN(_initialLengthMeters))
                 {
                     if (Results.ScalarPool.ContainsScalar(ThermalScalarIds.InstrumentInitialLengthMeters))
                     {
-                        _initialWeightMeters = Results.ScalarPool.MainBucket[ThermalScalarIds.InstrumentInitialLengthMeters].GetDouble();
+                        _initialLengthMeters = Results.ScalarPool.MainBucket[ThermalScalarIds.InstrumentInitialLengthMeters].GetDouble();
                     }
                     else
                     {
-                        TMACmdGetInitialLengthResponse tmpCmdGetInitLength = new TMACmdGetInitialLengthResponse();
+                        TMACmdGetInitialLengthResponse getInitialLengthResponse = new TMACmdGetInitialLengthResponse();
                         MercuryGetRecord getTmaCmdGetInitLengthRecord =
                         Results.Records.OfType<MercuryGetRecord>()
                             .FirstOrDefault(x => x.Substatus == 100671508u);
                         if (getTmaCmdGetInitLengthRecord != null)
                         {
-                            if (tmpCmdGetInitLength.FromBinary(getTmaCmdGetInitLengthRecord.Data.GetRange(4, getTmaCmdGetInitLengthRecord.Data.Count() - 4), this.Results.InstrumentProtocolVersion, out Exception ex))
+                            if (getInitialLengthResponse.FromBinary(getTmaCmdGetInitLengthRecord.Data.GetRange(4, getTmaCmdGetInitLengthRecord.Data.Count() - 4), this.Results.InstrumentProtocolVersion, out Exception ex))
                             {
                                 // The file stores the length in micrometers, so 5000 µm becomes
                                 // 0.005 m. This field is only filled here or from the scalar pool,
                                 // and stays NaN if the record is absent or does not parse.
-                                _initialWeightMeters = tmpCmdGetInitLength.InitalLengthMicroMeter / 1e6;
+                                _initialLengthMeters = getInitialLengthResponse.InitalLengthMicroMeter / 1e6;
                             }
                         }
                     }
@@ -380,7 +378,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                 }
 
                 // Recalculate and check the size if necessary
-                double initalLengthNew = UserInitialLengthScalar / 1000 - _initialWeightMeters;
+                double initialLengthNew = UserInitialLengthScalar / 1000 - _initialLengthMeters;
 
                 double cteNew = UserCteScalar - _originalCteConstant;
 
@@ -389,21 +387,14 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
                 int offsetNew = Results.ScalarPool.MainBucket[ThermalScalarIds.UserDimensionChangeOffset].GetInt();
                 int offsetOld = Results.ScalarPool.MainBucket[ThermalScalarIds.DimensionChangeOffset].GetInt();
 
-                double size1 = _originalSize1;
-                double nsize1 = UserSize1.DoubleValue;
-                double size2 = _originalSize2;
-                double nsize2 = UserSize2.DoubleValue;
-                double size3 = _originalSize3;
-                double nsize3 = UserSize3.DoubleValue;
-
                 // Lengths and constants are compared within 1e-9 to absorb rounding from the mm/m
                 // conversions. Sizes are compared exactly, because the user values are seeded with
                 // these same doubles in UpdateSizes and OnResetSample.
                 return base.ScalarsAreOriginal &&
-                    (Math.Abs(initalLengthNew) < 1e-9) &&
+                    (Math.Abs(initialLengthNew) < 1e-9) &&
                     (Math.Abs(cteNew) < 1e-9) &&
                     (offsetNew == offsetOld) &&
-                    (size1 == nsize1) && (size2 == nsize2) && (size3 == nsize3);
+                    (_originalSize1 == UserSize1.DoubleValue) && (_originalSize2 == UserSize2.DoubleValue) && (_originalSize3 == UserSize3.DoubleValue);
             }
         }
 
@@ -417,10 +408,10 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
             // this will initialize the user dimensions and cte
             base.OnResetSample(null);
 
-            // This relies on ScalarsAreOriginal having already filled _initialWeightMeters and
+            // This relies on ScalarsAreOriginal having already filled _initialLengthMeters and
             // _originalCteConstant. While they are still NaN, the reset writes NaN into the user
             // scalars.
-            UserInitialLengthScalar = _initialWeightMeters * 1000;
+            UserInitialLengthScalar = _initialLengthMeters * 1000;
             UserCteScalar = _originalCteConstant;
             SelectedDimensionChangeOffset = (DimensionChangeOffsetEnum)Results.ScalarPool.MainBucket[ThermalScalarIds.DimensionChangeOffset].GetInt();
 
