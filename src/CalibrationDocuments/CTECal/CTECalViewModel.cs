@@ -65,7 +65,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
                 {
                     if (doc is IResultsDoc)
                     {
-                        if (((doc as IResultsDoc).Instrument as TriosTmaInstrument) is TriosTmaInstrument tmaInstrument)
+                        if ((doc as IResultsDoc).Instrument is TriosTmaInstrument tmaInstrument)
                         {
                             InstrumentService = tmaInstrument.TheMercuryInstrument;
                         }
@@ -75,7 +75,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
                 {
                     if (instrument.InstrumentType == InstrumentType.TRIOS_TMA)
                     {
-                        if ((instrument as TriosMercuryCommonInstrument) is TriosMercuryCommonInstrument triosTma)
+                        if (instrument is TriosMercuryCommonInstrument triosTma)
                         {
                             InstrumentService = (triosTma.TheMercuryInstrument as MercuryTmaInstrument);
                         }
@@ -129,7 +129,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
             UpdateAverage();
         }
 
-        #region iCTECAlViewModel Implemenation
+        #region ICTECalViewModel Implementation
 
         public ITmaCTECalData CTECalSummary 
         {
@@ -244,7 +244,7 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
         {
             if (_skipUpdatingAverage == true)
             { return; }
-            if (InstrumentService != null && InstrumentService.IsConnected && (InstrumentService as MercuryTmaInstrument) is MercuryTmaInstrument)
+            if (InstrumentService != null && InstrumentService.IsConnected && InstrumentService is MercuryTmaInstrument)
             {
                 SelectedInputFilesCTEAverageList = CTECalSummary.FillResponseWithAverageApplied();
             }
@@ -350,16 +350,13 @@ namespace CalroVex.Mercury.TMAUI.CalibrationDocuments.CTECal
         {
             if (AnalysisDocument != null)
             {
-                Guid x = xVariable;
-                Guid y = yVariable;
-
                 if (AnalysisDocument != null)
                 {
                     var rzone = AnalysisDocument.Results.GetZoneFromProcedureId(fileProcedureId);
 
                     GraphAxisDefaultsCollection axisDefaults = new GraphAxisDefaultsCollection();
-                    axisDefaults.AddVariable(AxisKey.X, x);
-                    axisDefaults.AddVariable(AxisKey.Y1, y);
+                    axisDefaults.AddVariable(AxisKey.X, xVariable);
+                    axisDefaults.AddVariable(AxisKey.Y1, yVariable);
 
                     var docViewApp = MainApp.App as IDocViewApp;
                     if (docViewApp != null)

@@ -16,10 +16,10 @@ namespace CalroVex.Mercury.TmaUI.CalibrationDocuments.CTECal
             this.Title = Resources.CalibrationResultsTabName;
             InitializeComponent();
             this.VisibleChanged += new EventHandler(onVisibleChng);
-            var newCte = new CteCalView(doc);
+            var cteView = new CteCalView(doc);
             // Replaces the designer's fixed header text with the title the view model supplies.
-            this.triosHeaderControl1.HeaderText = newCte.ViewModel.Title;
-            this.elementHost1.Child = newCte;
+            this.triosHeaderControl1.HeaderText = cteView.ViewModel.Title;
+            this.elementHost1.Child = cteView;
         }
 
         protected override string PrintString
@@ -28,8 +28,8 @@ namespace CalroVex.Mercury.TmaUI.CalibrationDocuments.CTECal
             {
                 // Returns an empty string when the host holds no CteCalView, so printing never
                 // fails on a missing view.
-                if (this.elementHost1.Child is CteCalView asCteCal)
-                    return asCteCal.ViewModel.PrintString;
+                if (this.elementHost1.Child is CteCalView cteView)
+                    return cteView.ViewModel.PrintString;
                 return "";
             }
         }
@@ -39,7 +39,7 @@ namespace CalroVex.Mercury.TmaUI.CalibrationDocuments.CTECal
 
         public static IAppViewSettings CreateDefaultViewSettings()
         {
-            return new TmaCteCalSettings() as IAppViewSettings;
+            return new TmaCteCalSettings();
         }
         #region IDELETABLE
 		

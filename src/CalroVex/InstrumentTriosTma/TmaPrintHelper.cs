@@ -22,10 +22,10 @@ namespace CalroVex.InstrumentTriosTma
         public TmaPrintHelper(IAppDoc appDoc)
         {
            
-                if (appDoc is IResults _v)
+                if (appDoc is IResults results)
                 {
-                    if (_v.Results is ResultsFile _filev)
-                        _file = _filev;
+                    if (results.Results is ResultsFile file)
+                        _file = file;
                 }
         
         }
