@@ -181,7 +181,7 @@ namespace CalroVex.Mercury.TmaUI.Options
         private void onRowDelete(object sender, DataGridViewRowCancelEventArgs e)
         {
             Trace.WriteLine("onRowDelete: " + e.Row.Index);
-            // UserDeletingRow fires before the row is removed, so its cell text is still readable.
+            // UserDeletingRow fires before the row is removed, so its index still matches its key.
             var rowTemp = Standard.TemperatureCteDict.Keys.ElementAt(e.Row.Index);
             Standard.TemperatureCteDict.Remove(rowTemp);
             setDirty();

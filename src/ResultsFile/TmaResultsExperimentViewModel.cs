@@ -305,7 +305,7 @@ namespace CalroVex.Mercury.TmaUI.ResultsFile
         {
             get
             {
-                // 1) check the initial weight of NaN... this will cause a query to the file for it
+                // 1) check the initial length of NaN... this will cause a query to the file for it
                 if (double.IsNaN(_initialLengthMeters))
                 {
                     if (Results.ScalarPool.ContainsScalar(ThermalScalarIds.InstrumentInitialLengthMeters))
